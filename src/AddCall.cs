@@ -1,0 +1,13 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class AddCall : MonoBehaviour
+{
+	public void ShowunityVideo()
+	{
+		if (Advertisement.isReady(null))
+		{
+			Advertisement.Show(null, null);
+		}
+	}
+}
