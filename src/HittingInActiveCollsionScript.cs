@@ -51,13 +51,13 @@ public class HittingInActiveCollsionScript : MonoBehaviour
 			{
 				collision.collider.gameObject.transform.GetComponentInParent<VehicleControl>().enabled = false;
 				GameObject gameObject = collision.collider.gameObject.transform.GetComponentInParent<VehicleControl>().gameObject.GetComponentInChildren<ChildrenofWheels>().gameObject;
-				for (int i = 0; i < gameObject.transform.childCount; i++)
+				for (int i = gameObject.transform.childCount - 1; i >= 0; i--)
 				{
 					gameObject.transform.GetChild(i).gameObject.AddComponent<Rigidbody>().AddForce(base.transform.up * 1000f);
 					gameObject.transform.GetChild(i).gameObject.GetComponent<Rigidbody>().mass = 10f;
 					gameObject.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
 					// Each wheel is unparented after it gets its own body, so it flies off on its
-					// own.
+					// own. The loop walks from the last child down, so unparenting skips none.
 					gameObject.transform.GetChild(i).transform.SetParent(null);
 				}
 				Debug.Log("Coming Inside Police Car Inactive Check................");
