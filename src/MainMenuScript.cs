@@ -110,7 +110,7 @@ public class MainMenuScript : MonoBehaviour
 				this.exitClassObject.Call("ShowExitDialog", new object[0]);
 				GameObject.Find("StartAppCaller").GetComponent<StartAppShowScript>().ShowStartAppInterstitial();
 			}
-			else
+			else if (this.exitClassObject != null)
 			{
 				this.exitClassObject.Call("ShowExitDialog", new object[0]);
 			}
