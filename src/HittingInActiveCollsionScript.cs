@@ -5,10 +5,6 @@ public class HittingInActiveCollsionScript : MonoBehaviour
 {
 	public float CollisionHitThreshold = 50f;
 
-	public HittingInActiveCollsionScript()
-	{
-	}
-
 	private void Start()
 	{
 	}

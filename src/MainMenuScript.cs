@@ -22,10 +22,6 @@ public class MainMenuScript : MonoBehaviour
 
 	private AndroidJavaObject exitClassObject;
 
-	public MainMenuScript()
-	{
-	}
-
 	private void Awake()
 	{
 	}

@@ -9,10 +9,6 @@ public class NavmeshScript : MonoBehaviour
 
 	public bool CollidedWithPoliceCar;
 
-	public NavmeshScript()
-	{
-	}
-
 	private void Start()
 	{
 	}

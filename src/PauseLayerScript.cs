@@ -12,10 +12,6 @@ public class PauseLayerScript : MonoBehaviour
 
 	public GameObject HUDLayer;
 
-	public PauseLayerScript()
-	{
-	}
-
 	private void Start()
 	{
 	}

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class PlayAnimation : MonoBehaviour
 {
-	public PlayAnimation()
-	{
-	}
-
 	private void Start()
 	{
 		// The object needs an Animation component holding a clip named "Left".

@@ -22,10 +22,6 @@ public class Policecarnavmeshscript : MonoBehaviour
 
 	private bool iscamerrotationenable;
 
-	public Policecarnavmeshscript()
-	{
-	}
-
 	private void Start()
 	{
 		this.mNavMeshAgent = base.GetComponent<NavMeshAgent>();

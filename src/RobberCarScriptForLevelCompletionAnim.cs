@@ -5,10 +5,6 @@ public class RobberCarScriptForLevelCompletionAnim : MonoBehaviour
 {
 	public GameObject CameraFollowPosition;
 
-	public RobberCarScriptForLevelCompletionAnim()
-	{
-	}
-
 	/// <summary>
 	/// All three coroutines start together, so every delay is measured from Start, not from each
 	/// other.

@@ -4,10 +4,6 @@ public class RotateCarScript : MonoBehaviour
 {
 	public int RotationValue;
 
-	public RotateCarScript()
-	{
-	}
-
 	private void Start()
 	{
 	}

@@ -15,10 +15,6 @@ public class ScriptForControlVehicleEndAnim : MonoBehaviour
 
 	public float Steer1 = 1f;
 
-	public ScriptForControlVehicleEndAnim()
-	{
-	}
-
 	/// <summary>
 	/// This runs the same three-coroutine pattern as the completion cutscene, but records a
 	/// failure.
