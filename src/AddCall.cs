@@ -5,9 +5,9 @@ public class AddCall : MonoBehaviour
 {
 	public void ShowunityVideo()
 	{
-		if (Advertisement.isReady(null))
+		if (Advertisement.isReady())
 		{
-			Advertisement.Show(null, null);
+			Advertisement.Show();
 		}
 	}
 }

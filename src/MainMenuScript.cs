@@ -53,8 +53,8 @@ public class MainMenuScript : MonoBehaviour
 		if (Application.platform == RuntimePlatform.Android)
 		{
 			this.exitClass = new AndroidJavaClass("com.unity.exitdialog.MainActivity");
-			this.exitClassObject = this.exitClass.CallStatic<AndroidJavaObject>("instance", new object[0]);
-			this.exitClassObject.Call("CreateExitDialog", new object[0]);
+			this.exitClassObject = this.exitClass.CallStatic<AndroidJavaObject>("instance");
+			this.exitClassObject.Call("CreateExitDialog");
 		}
 		// The menu can be reached from paused or slow-motion scenes, and timeScale carries over
 		// between scenes.
@@ -103,12 +103,12 @@ public class MainMenuScript : MonoBehaviour
 		{
 			if (Application.platform == RuntimePlatform.Android)
 			{
-				this.exitClassObject.Call("ShowExitDialog", new object[0]);
+				this.exitClassObject.Call("ShowExitDialog");
 				GameObject.Find("StartAppCaller").GetComponent<StartAppShowScript>().ShowStartAppInterstitial();
 			}
 			else if (this.exitClassObject != null)
 			{
-				this.exitClassObject.Call("ShowExitDialog", new object[0]);
+				this.exitClassObject.Call("ShowExitDialog");
 			}
 		}
 	}
@@ -133,10 +133,10 @@ public class MainMenuScript : MonoBehaviour
 	/// </summary>
 	private IEnumerator ShowAdWhenReady()
 	{
-		while (!Advertisement.isReady(null))
+		while (!Advertisement.isReady())
 		{
 			yield return null;
 		}
-		Advertisement.Show(null, null);
+		Advertisement.Show();
 	}
 }

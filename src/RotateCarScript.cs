@@ -12,6 +12,6 @@ public class RotateCarScript : MonoBehaviour
 	{
 		// The car spins about its local z axis at RotationValue degrees per second, independent of
 		// frame rate. A negative value reverses the spin.
-		base.transform.Rotate(0f, 0f, (float)this.RotationValue * Time.deltaTime);
+		base.transform.Rotate(0f, 0f, this.RotationValue * Time.deltaTime);
 	}
 }

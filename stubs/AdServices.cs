@@ -30,12 +30,12 @@ namespace UnityEngine.Advertisements
 	{
 		public static int shown;
 
-		public static bool isReady(string zoneId)
+		public static bool isReady(string zoneId = null)
 		{
 			return true;
 		}
 
-		public static void Show(string zoneId, ShowOptions options)
+		public static void Show(string zoneId = null, ShowOptions options = null)
 		{
 			shown++;
 		}
