@@ -46,20 +46,20 @@ public class HittingInActiveCollsionScript : MonoBehaviour
 			if (collision.collider.gameObject.tag == "PoliceCarInActive")
 			{
 				collision.collider.gameObject.transform.GetComponentInParent<VehicleControl>().enabled = false;
-				GameObject gameObject = collision.collider.gameObject.transform.GetComponentInParent<VehicleControl>().gameObject.GetComponentInChildren<ChildrenofWheels>().gameObject;
-				for (int i = gameObject.transform.childCount - 1; i >= 0; i--)
+				GameObject wheels = collision.collider.gameObject.transform.GetComponentInParent<VehicleControl>().gameObject.GetComponentInChildren<ChildrenofWheels>().gameObject;
+				for (int i = wheels.transform.childCount - 1; i >= 0; i--)
 				{
-					gameObject.transform.GetChild(i).gameObject.AddComponent<Rigidbody>().AddForce(base.transform.up * 1000f);
-					gameObject.transform.GetChild(i).gameObject.GetComponent<Rigidbody>().mass = 10f;
-					gameObject.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
+					wheels.transform.GetChild(i).gameObject.AddComponent<Rigidbody>().AddForce(base.transform.up * 1000f);
+					wheels.transform.GetChild(i).gameObject.GetComponent<Rigidbody>().mass = 10f;
+					wheels.transform.GetChild(i).transform.gameObject.AddComponent<BoxCollider>();
 					// Each wheel is unparented after it gets its own body, so it flies off on its
 					// own. The loop walks from the last child down, so unparenting skips none.
-					gameObject.transform.GetChild(i).transform.SetParent(null);
+					wheels.transform.GetChild(i).transform.SetParent(null);
 				}
 				Debug.Log("Coming Inside Police Car Inactive Check................");
-				Rigidbody component = collision.collider.gameObject.transform.GetComponentInParent<Rigidbody>();
-				component.mass = 300f;
-				component.AddForce(base.transform.up * 100000f);
+				Rigidbody policeCarBody = collision.collider.gameObject.transform.GetComponentInParent<Rigidbody>();
+				policeCarBody.mass = 300f;
+				policeCarBody.AddForce(base.transform.up * 100000f);
 			}
 		}
 	}
