@@ -6,7 +6,7 @@ public class Policecarnavmeshscript : MonoBehaviour
 
 	public NavMeshAgent mNavMeshAgent;
 
-	private int i;
+	private int targetIndex;
 
 	private float dist;
 
@@ -26,7 +26,7 @@ public class Policecarnavmeshscript : MonoBehaviour
 	{
 		this.mNavMeshAgent = base.GetComponent<NavMeshAgent>();
 		// targets must not be empty. The route starts at the first waypoint.
-		this.mNavMeshAgent.destination = this.targets[this.i].transform.position;
+		this.mNavMeshAgent.destination = this.targets[this.targetIndex].transform.position;
 	}
 
 	private void Update()
@@ -44,23 +44,23 @@ public class Policecarnavmeshscript : MonoBehaviour
 		}
 		if (this.mNavMeshAgent.enabled)
 		{
-			if (this.i < this.targets.Length)
+			if (this.targetIndex < this.targets.Length)
 			{
-				this.dist = Vector3.Distance(this.targets[this.i].transform.position, base.transform.position);
+				this.dist = Vector3.Distance(this.targets[this.targetIndex].transform.position, base.transform.position);
 			}
 			// A waypoint counts as reached within 2 units. After the last one, the agent is
 			// disabled, and that switches Update into the zoom branch below.
 			if (this.dist < 2f)
 			{
-				if (this.i < this.targets.Length)
+				if (this.targetIndex < this.targets.Length)
 				{
-					this.i++;
+					this.targetIndex++;
 				}
-				if (this.i < this.targets.Length)
+				if (this.targetIndex < this.targets.Length)
 				{
-					this.mNavMeshAgent.destination = this.targets[this.i].transform.position;
+					this.mNavMeshAgent.destination = this.targets[this.targetIndex].transform.position;
 				}
-				if (this.i == this.targets.Length)
+				if (this.targetIndex == this.targets.Length)
 				{
 					Debug.Log("NAVIGATION FINISHED. RESET.");
 					this.mNavMeshAgent.enabled = false;
