@@ -97,7 +97,7 @@ public class MainMenuScript : MonoBehaviour
 		// down.
 		if (Physics.Raycast(this.myRay, out this.hit) && Input.GetMouseButtonDown(0))
 		{
-			this.buttonsFuntion(this.hit);
+			this.buttonsFunction(this.hit);
 		}
 		if (Input.GetKeyUp(KeyCode.Escape))
 		{
@@ -113,7 +113,7 @@ public class MainMenuScript : MonoBehaviour
 		}
 	}
 
-	private void buttonsFuntion(RaycastHit mhit)
+	private void buttonsFunction(RaycastHit mhit)
 	{
 		Debug.Log("ggggggggggg");
 		if (mhit.collider.gameObject == this.PlayButton.gameObject)
