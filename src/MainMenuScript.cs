@@ -83,15 +83,14 @@ public class MainMenuScript : MonoBehaviour
 	private void Update()
 	{
 		// This pulses the Play button to 1.2x scale and back, 0.8 seconds each way.
-		iTween.ScaleTo(this.PlayButton, iTween.Hash(new object[]
-		{
+		iTween.ScaleTo(this.PlayButton, iTween.Hash(
 			"scale",
 			new Vector3(1.2f, 1.2f, 1.2f),
 			"time",
 			0.8f,
 			"looptype",
 			iTween.LoopType.pingPong
-		}));
+		));
 		this.myRay = this.HUDCamera.ScreenPointToRay(Input.mousePosition);
 		// A click counts only when the HUD-camera ray hits a collider on the frame the button goes
 		// down.
